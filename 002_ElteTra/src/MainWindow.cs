@@ -235,7 +235,7 @@ public partial class MainWindow : ShadUI.Window
             SetBusy(true);
             try
             {
-                key = await KeyTool.RedeemAsync("https://redeem.gateway.example", key);
+                key = await KeyTool.RedeemAsync(GatewayOverride ?? KeyTool.Redeem, key);
                 Ok(Strings.T("redeemed", KeyTool.Mask(key)));
             }
             catch (GatewayException ex)
@@ -261,7 +261,7 @@ public partial class MainWindow : ShadUI.Window
         SetBusy(true);
         try
         {
-            var result = await KeyTool.CheckKeyAsync("https://gpt.gateway.example", key);
+            var result = await KeyTool.CheckKeyAsync(GatewayOverride ?? KeyTool.Gateway, key);
             if (result.Models.Count == 0) { Error(Strings.T("noModels")); return false; }
             ShowKeyInfo(result, key);
             Ok(Strings.T("keyOk", info.Models.Count));

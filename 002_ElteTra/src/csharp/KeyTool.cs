@@ -336,7 +336,7 @@ public static class KeyTool
     }
 
     /// <summary>Detects which tools are currently configured.</summary>
-    public static ConfigState ReadState(string home, string? envKey)
+    public static ConfigState ReadState(string home, string? envKey = null)
     {
         var state = new ConfigState
         {

@@ -68,10 +68,10 @@ public partial class MainWindow : ShadUI.Window
             Padding = new Thickness(7, 1, 7, 1),
             HorizontalAlignment = HorizontalAlignment.Left,
         };
-        badge.Bind(Border.BackgroundProperty, new Binding("StatusBg"));
+        badge.Bind(Border.BackgroundProperty, new Binding("BadgeBg"));
         var status = new TextBlock { FontSize = 11, FontWeight = FontWeight.Medium };
-        status.Bind(TextBlock.TextProperty, new Binding("StatusText"));
-        status.Bind(TextBlock.ForegroundProperty, new Binding("StatusFg"));
+        status.Bind(TextBlock.TextProperty, new Binding("BadgeText"));
+        status.Bind(TextBlock.ForegroundProperty, new Binding("BadgeFg"));
         badge.Child = status;
         text.Children.Add(badge);
         grid.Children.Add(text);

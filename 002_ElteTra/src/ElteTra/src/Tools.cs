@@ -39,8 +39,8 @@ public sealed class ToolRequest
     public string? Stamp;
     public List<string> Models = [];
 
-    public string OpenAiBase => "https://gpt.relay.example/v1";
-    public string AnthropicBase => "https://gpt.relay.example";
+    public string OpenAiBase => KeyTool.Gateway + "/v1";
+    public string AnthropicBase => KeyTool.Gateway;
     public string ClaudeModel => Model ?? KeyTool.Pick(Models, KeyTool.ClaudePrefs);
 }
 

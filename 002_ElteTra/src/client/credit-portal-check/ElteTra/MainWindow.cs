@@ -33,7 +33,7 @@ public partial class MainWindow {
 	private void RenderTools() {
 		var sorted = tools.Select(MakeItem).ToList()
 			.Select((x, i) => new { x, i })
-			.OrderBy(a => Rank(a.x.Status)).ThenBy(a => a.i).Select(a => a.x);
+			.OrderBy(a => ec(a.x.Status)).ThenBy(a => a.i).Select(a => a.x);
 		toolItems.Clear();
 		foreach (var x in sorted) toolItems.Add(x);
 		if (current != null) current = toolItems.FirstOrDefault(x => x.Def.Id == current.Def.Id);
@@ -82,7 +82,7 @@ public partial class MainWindow {
 			// 卡片顶部的复制行：Base URL + 当前 Key + 当前模型
 			var gKey = (KeyBox.Text ?? "").Trim();
 			var gModel = ModelBox.SelectedItem as string ?? (info != null ? KeyTool.DefaultModel(info) : "");
-			AddCopyRow("Base URL", "https://api.credit-gateway.example/v1", false);
+			AddCopyRow("Base URL", KeyTool.Gateway + "/v1", false);
 			AddCopyRow(Strings.T("apiKey"), gKey, true);
 			AddCopyRow(Strings.T("model"), gModel, false);
 
@@ -93,7 +93,7 @@ public partial class MainWindow {
 					+ "  - name: Credit Portal " + gModel + "\n"
 					+ "    provider: openai\n"
 					+ "    model: " + gModel + "\n"
-					+ "    apiBase: https://api.credit-gateway.example/v1\n"
+					+ "    apiBase: " + KeyTool.Gateway + "/v1\n"
 					+ "    apiKey: " + (gKey.Length > 0 ? gKey : "sk-...") + "\n";
 			}
 			return;

@@ -219,7 +219,7 @@ namespace ElteTra
             var toolList = Named(new ItemsControl(), "ToolList");
             toolList.Margin = new Thickness(0, 0, 10, 0);
             toolList.ItemsPanel = new FuncTemplate<Panel?>(() => BuildToolPanel());
-            toolList.ItemTemplate = new FuncDataTemplate<ToolItem>((_, _) => BuildToolItemView());
+            toolList.ItemTemplate = new FuncDataTemplate<ToolItem>((_, _) => window.BuildToolTile());
             gridView.Content = toolList;
             toolsContent.Children.Add(gridView);
 

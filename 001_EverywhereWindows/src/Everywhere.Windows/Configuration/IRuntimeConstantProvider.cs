@@ -1,0 +1,6 @@
+namespace Everywhere.Configuration;
+
+public interface IRuntimeConstantProvider
+{
+    object? this[RuntimeConstantType type] { get; }
+}

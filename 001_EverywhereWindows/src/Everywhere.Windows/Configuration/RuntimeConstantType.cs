@@ -1,0 +1,6 @@
+namespace Everywhere.Configuration;
+
+public enum RuntimeConstantType
+{
+    AppDataFolderPath
+}
