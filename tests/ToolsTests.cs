@@ -153,7 +153,7 @@ public sealed class ToolsTests
         Assert.Equal("grok-4", Tools.TomlGetIn(File.ReadAllText(grok), "models", "default"));
 
         var hermes = Tool("hermes");
-        h.Write(".hermes/config.yaml", "model:\n  default: \"gpt-4o\"\n  provider: \"openrouter\"\nterminal:\n  backend: local\n");
+        h.Write(".hermes/config.yaml", "model:\n  default: \"gpt-4o\"\n  provider: \"openrouter\"\n");
         var envFile = h.Write(".hermes/.env", "OPENAI_API_KEY=sk-old-1\n");
         hermes.Apply!(h.Env, Request());
         Assert.True(hermes.Reset!(h.Env, ResetStamp));

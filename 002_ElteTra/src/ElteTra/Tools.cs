@@ -1027,7 +1027,7 @@ public static class Tools
                 var doc = ReadText(cfgPath);
                 if (!Regex.IsMatch(doc, @"^model:[\s\S]*?base_url:\s*""?[^\n]*eltetra", RegexOptions.Multiline)) return false;
                 var cut = YamlRemoveTop(doc, "model");
-                var restore = SplitLines(cut).Where(l => l.StartsWith("# eltetra-prev| ")).Select(l => l.Substring("# eltetra-prev| ".Length)).ToList();
+                var restore = SplitLines(doc).Where(l => l.StartsWith("# eltetra-prev| ")).Select(l => l.Substring("# eltetra-prev| ".Length)).ToList();
                 cut = JoinLines(SplitLines(cut).Where(l => !l.StartsWith("# eltetra-prev| ")).ToList());
                 if (restore.Count > 0) cut = JoinLines(restore.Concat(SplitLines(cut)).ToList());
                 WriteText(cfgPath, cut, s);

@@ -333,7 +333,7 @@ namespace ElteTra
             var snippetBox = Named(new Border(), "SnippetBox");
             snippetBox.CornerRadius = new CornerRadius(8);
             snippetBox.Padding = new Thickness(12);
-            snippetBox.Bind(Border.BackgroundProperty, snippetBox.GetResourceObservable("BorderColor60"));
+            snippetBox.Bind(Border.BackgroundProperty, snippetBox.GetResourceObservable("BorderColor60", c => c is Color bc ? new SolidColorBrush(bc) : null));
             snippetBox.IsVisible = false;
             var snippetGrid = new Grid { ColumnDefinitions = new ColumnDefinitions("*,Auto") };
             var snippetText = Named(new SelectableTextBlock(), "SnippetText");
