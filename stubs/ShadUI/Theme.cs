@@ -35,6 +35,13 @@ public class Theme : Styles
         var soft = Resource("SystemControlBackgroundBaseLowBrush");
         var border = Resource("BorderColor");
 
+        Add(new Style(x => x.OfType<Button>())
+        {
+            Setters =
+            {
+                new Setter(ContentControl.VerticalContentAlignmentProperty, Avalonia.Layout.VerticalAlignment.Center),
+            },
+        });
         Add(new Style(x => x.OfType<Button>().Class("Primary"))
         {
             Setters =
@@ -152,6 +159,7 @@ public class Theme : Styles
             Setters =
             {
                 new Setter(Border.BorderBrushProperty, border),
+                new Setter(Border.BackgroundProperty, Brushes.Transparent),
             },
         });
         Add(new Style(x => x.OfType<Card>())
