@@ -5,7 +5,6 @@ namespace Windows.Win32
     /// <summary>
     /// Contains the user32.dll functions that the safe handles use.
     /// </summary>
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.CsWin32", "0.3.257+d531fc70eb.RR")]
     internal static partial class PInvoke
     {
         /// <summary>
@@ -31,7 +30,6 @@ namespace Windows.Win32.UI.Input.KeyboardAndMouse
     /// <summary>
     /// Virtual-key codes.
     /// </summary>
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.CsWin32", "0.3.257+d531fc70eb.RR")]
     internal enum VIRTUAL_KEY : ushort
     {
         VK_CANCEL = 0x03,
@@ -153,7 +151,6 @@ namespace Windows.Win32.UI.WindowsAndMessaging
     /// The flags of a <see cref="WINDOWPLACEMENT"/>.
     /// </summary>
     [global::System.Flags]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.CsWin32", "0.3.257+d531fc70eb.RR")]
     internal enum WINDOWPLACEMENT_FLAGS : uint
     {
         WPF_SETMINPOSITION = 0x00000001,
@@ -164,7 +161,6 @@ namespace Windows.Win32.UI.WindowsAndMessaging
     /// <summary>
     /// How a window is to be shown.
     /// </summary>
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.CsWin32", "0.3.257+d531fc70eb.RR")]
     internal enum SHOW_WINDOW_CMD
     {
         SW_HIDE = 0,
@@ -179,7 +175,6 @@ namespace Windows.Win32.Foundation
     /// <summary>
     /// A rectangle by the coordinates of its upper-left and lower-right corners.
     /// </summary>
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.CsWin32", "0.3.257+d531fc70eb.RR")]
     internal struct RECT
     {
         internal int left;

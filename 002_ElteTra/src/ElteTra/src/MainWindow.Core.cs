@@ -47,7 +47,6 @@ public partial class MainWindow : ShadUI.Window
             Code = code, Name = Strings.Names[i], Flag = Asset("flags/" + Strings.Flags[i] + ".png"),
         }).ToList();
         LangBox.SelectedIndex = Array.IndexOf(Strings.Codes, Strings.Lang);
-        VersionText.Text = Strings.T("version", KeyTool.Version);
 
         CheckButton.Click += async (_, _) => await DoCheck(true);
         KeyBox.TextChanged += (_, _) => OnKeyChanged();
@@ -158,6 +157,7 @@ public partial class MainWindow : ShadUI.Window
         ToolResetButton.Content = Strings.T("reset");
         ToolNpmButton.Content = Strings.T("npmInstall");
         CheckOnlineText.Text = Strings.T("checkOnline");
+        VersionText.Text = Strings.T("version", KeyTool.Version);
         GatewayText.Text = Strings.T("gateway", KeyTool.Gateway);
         RenderTools();
         if (current != null) ShowDetail(current);
