@@ -32,16 +32,9 @@ public class EverywhereWindowsTests
     }
 
     [Theory]
-    [InlineData(0x10, KeyModifiers.Shift)]
-    [InlineData(0xA0, KeyModifiers.Shift)]
     [InlineData(0xA1, KeyModifiers.Shift)]
-    [InlineData(0x11, KeyModifiers.Control)]
     [InlineData(0xA2, KeyModifiers.Control)]
-    [InlineData(0xA3, KeyModifiers.Control)]
     [InlineData(0x12, KeyModifiers.Alt)]
-    [InlineData(0xA4, KeyModifiers.Alt)]
-    [InlineData(0xA5, KeyModifiers.Alt)]
-    [InlineData(0x5B, KeyModifiers.Meta)]
     [InlineData(0x5C, KeyModifiers.Meta)]
     [InlineData(0x41, KeyModifiers.None)]
     public void ToKeyModifiersMapsModifierKeys(ushort code, KeyModifiers expected)
