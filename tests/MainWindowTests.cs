@@ -5,6 +5,7 @@ using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
 using Avalonia.Input;
 using Avalonia.Interactivity;
+using Avalonia.LogicalTree;
 using Avalonia.Threading;
 using Avalonia.VisualTree;
 using ElteTra;
@@ -79,14 +80,17 @@ public sealed class MainWindowTests : IDisposable
     private static ToolItem Tile(Window window, string id) =>
         ((IEnumerable<ToolItem>)Find<ItemsControl>(window, "ToolList").ItemsSource!).First(x => x.Def.Id == id);
 
-    /// Opens a tool's page with a click on its tile, then applies it.
-    private static void ApplyOpenCode(Window window)
+    /// Opens a tool's page with a click on its tile, picks the model, then applies it.
+    private static void ApplyOpenCode(Window window, string model = "claude-opus-5")
     {
         var tile = window.GetVisualDescendants().OfType<Border>().First(b => b.Tag is ToolItem { Def.Id: "opencode" });
         var at = tile.TranslatePoint(new Point(20, 20), window)!.Value;
         window.MouseDown(at, MouseButton.Left);
         window.MouseUp(at, MouseButton.Left);
         Assert.True(Find<ScrollViewer>(window, "DetailView").IsVisible);
+        Find<ComboBox>(window, "ModelBox").SelectedItem = model;
+        // The page shows the model that Apply writes.
+        Assert.Equal(model, Find<StackPanel>(window, "DetailSections").GetLogicalDescendants().OfType<ComboBox>().Single().SelectedItem);
         Click(Find<Button>(window, "ToolApplyButton"));
         WaitFor(() => Tile(window, "opencode").Status == ToolStatus.Connected);
     }
@@ -102,15 +106,22 @@ public sealed class MainWindowTests : IDisposable
         var badges = Find<WrapPanel>(window, "Badges").Children.OfType<ContentControl>().Select(b => b.Content).ToList();
         Assert.Equal([Strings.T("keyOk", 2), Strings.T("quotaPct", "25")], badges.Take(2));
         Assert.Equal(3, badges.Count);
+
+        // A check that fails drops what the last one found.
+        server.Dispose();
+        Click(Find<Button>(window, "CheckButton"));
+        WaitFor(() => Find<WrapPanel>(window, "Badges").Children.Count == 0);
+        Assert.Equal(0, Find<ComboBox>(window, "ModelBox").ItemCount);
     }
 
     [AvaloniaFact]
     public void ApplyWritesTheFileAndTheTileTurnsConnected()
     {
         var window = OpenChecked();
-        ApplyOpenCode(window);
+        ApplyOpenCode(window, "gpt-astra");
 
         Assert.Contains("\"apiKey\": \"" + Key + "\"", File.ReadAllText(OpenCodeFile));
+        Assert.Contains("\"model\": \"eltetra/gpt-astra\"", File.ReadAllText(OpenCodeFile));
         Assert.Equal(Strings.T("stConnected"), Find<TextBlock>(window, "DetailBadgeText").Text);
     }
 
@@ -127,6 +138,22 @@ public sealed class MainWindowTests : IDisposable
         WaitFor(() => Tile(window, "opencode").Status != ToolStatus.Connected);
 
         Assert.DoesNotContain("eltetra", File.ReadAllText(OpenCodeFile));
+    }
+
+    [AvaloniaFact]
+    public void ConfigureAllDoesNotReportAFailedToolAsDone()
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(OpenCodeFile)!);
+        File.WriteAllText(OpenCodeFile, "{\"model\":");
+        var window = OpenChecked();
+        WaitFor(() => Tile(window, "opencode").Status != ToolStatus.NotInstalled);
+
+        Click(Find<Button>(window, "ConfigureAllButton"));
+        var lines = (IList<StatusLine>)Find<ItemsControl>(window, "StatusList").ItemsSource!;
+        WaitFor(() => lines.Any(l => l.Text == Strings.T("hint2")));
+
+        Assert.Equal("✗", lines.Single(l => l.Text.StartsWith("OpenCode")).Mark);
+        Assert.Equal("!", lines.Single(l => l.Text == Strings.T("allDone", 0)).Mark);
     }
 
     [AvaloniaFact]

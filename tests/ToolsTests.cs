@@ -130,6 +130,9 @@ public sealed class ToolsTests
         Assert.StartsWith(KeyTool.Gateway, cur.BaseUrl);
         Assert.Equal(KeyShownAs.GetValueOrDefault(id, Key), cur.Key);
         if (!ModelNotKept.Contains(id)) Assert.Equal(Model, cur.Model);
+        // Cline reads the model of each mode under its own name.
+        if (id == "cline")
+            Assert.Equal(Model, JsonDocument.Parse(File.ReadAllText(written[0])).RootElement.GetProperty("actModeOpenAiModelId").GetString());
 
         Assert.True(t.Reset!(h.Env, ResetStamp));
         Assert.NotEqual(ToolStatus.Connected, Tools.StatusOf(t, h.Env));
@@ -140,7 +143,7 @@ public sealed class ToolsTests
     {
         using var h = new TempHome();
 
-        var codex = h.Write(".codex/config.toml", "model = \"o3\"\nmodel_provider = \"openai\"\n");
+        var codex = h.Write(".codex/config.toml", "model = \"o3\"\nmodel_provider = 'openai'\n");
         Tool("codex").Apply!(h.Env, Request());
         Assert.True(Tool("codex").Reset!(h.Env, ResetStamp));
         var toml = File.ReadAllText(codex);
@@ -153,8 +156,9 @@ public sealed class ToolsTests
         Assert.Equal("grok-4", Tools.TomlGetIn(File.ReadAllText(grok), "models", "default"));
 
         var hermes = Tool("hermes");
-        h.Write(".hermes/config.yaml", "model:\n  default: \"gpt-4o\"\n  provider: \"openrouter\"\n");
+        h.Write(".hermes/config.yaml", "model:\n  default: \"gpt-4o\"\n\n  provider: \"openrouter\"\n");
         var envFile = h.Write(".hermes/.env", "OPENAI_API_KEY=sk-old-1\n");
+        hermes.Apply!(h.Env, Request());
         hermes.Apply!(h.Env, Request());
         Assert.True(hermes.Reset!(h.Env, ResetStamp));
         var cur = Tools.SafeCurrent(hermes, h.Env);

@@ -9,7 +9,7 @@ Console.WriteLine($"AppDataFolderPath: {provider[RuntimeConstantType.AppDataFold
 
 foreach (var name in args)
 {
-    if (!Enum.TryParse<Key>(name, out var key))
+    if (!Enum.IsDefined(typeof(Key), name) || !Enum.TryParse<Key>(name, out var key))
     {
         Console.WriteLine($"{name}: not an Avalonia key");
         continue;

@@ -87,11 +87,11 @@ public partial class MainWindow : ShadUI.Window
             if (await ApplyOne(c, MakeRequest(c))) n++;
         if (targets.Any(t => t.Id == "claude") && IsWin) CheckGit();
         SetBusy(false);
-        Ok(Strings.T("allDone", n));
+        if (n == targets.Count) Ok(Strings.T("allDone", n)); else Warning(Strings.T("allDone", n));
         Info(Strings.T("hint2"));
         await RefreshTools();    
 
-        ShadUI.ToastBuilderExtensions.ShowSuccess(toasts.CreateToast(Strings.T("allDone", n))
+        if (n == targets.Count) ShadUI.ToastBuilderExtensions.ShowSuccess(toasts.CreateToast(Strings.T("allDone", n))
                 .WithContent(Strings.T("toolNote"))
                 .DismissOnClick());
     }
@@ -258,6 +258,7 @@ public partial class MainWindow : ShadUI.Window
             Warning(Strings.T("keyNoSk"));
 
         Step(Strings.T("checking"));
+        info = null; ModelBox.ItemsSource = null; UpdateBadges();   // a failed check leaves nothing verified
         SetBusy(true);
         try
         {

@@ -231,8 +231,8 @@ public static class Tools
         foreach (var line in SplitLines(text))
         {
             if (IsHeader(line)) break;
-            var m = Regex.Match(line, @"^\s*" + Regex.Escape(key) + @"\s*=\s*""([^""]*)""");
-            if (m.Success) return m.Groups[1].Value;
+            var m = Regex.Match(line, @"^\s*" + Regex.Escape(key) + @"\s*=\s*(?:""([^""]*)""|'([^']*)')");
+            if (m.Success) return m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value;
         }
         return null;
     }
@@ -257,8 +257,8 @@ public static class Tools
         {
             if (IsHeader(line)) { inside = HeaderName(line) == table; continue; }
             if (!inside) continue;
-            var m = Regex.Match(line, @"^\s*" + Regex.Escape(key) + @"\s*=\s*""([^""]*)""");
-            if (m.Success) return m.Groups[1].Value;
+            var m = Regex.Match(line, @"^\s*" + Regex.Escape(key) + @"\s*=\s*(?:""([^""]*)""|'([^']*)')");
+            if (m.Success) return m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value;
         }
         return null;
     }
@@ -322,7 +322,7 @@ public static class Tools
         {
             if (line.Length > 0 && !char.IsWhiteSpace(line[0]) && !line.StartsWith("#"))
                 skip = Regex.IsMatch(line, "^" + Regex.Escape(key) + @"\s*:");
-            if (!skip) lines.Add(line);
+            if (!skip || line.StartsWith("#")) lines.Add(line);
         }
         return JoinLines(lines);
     }
@@ -727,7 +727,7 @@ public static class Tools
                 // The OpenAI-compatible provider takes a custom base URL.
                 go["actModeApiProvider"] = "openai"; go["planModeApiProvider"] = "openai";
                 go["openAiBaseUrl"] = r.AnthropicBase;
-                go["openAiModelId"] = r.Model; go["planModeOpenAiModelId"] = r.Model;
+                go["actModeOpenAiModelId"] = r.Model; go["planModeOpenAiModelId"] = r.Model;
                 WriteJson(gp, go, r.Stamp);
                 var so = ReadJson(sp) ?? new JsonObject();
                 so["openAiApiKey"] = r.Key;
@@ -740,7 +740,7 @@ public static class Tools
                 var sp = Path.Combine(e.Home, ".cline", "data", "secrets.json");
                 var go = ReadJson(gp);
                 if (go == null || !Ours(go["openAiBaseUrl"] as string)) return false;
-                foreach (var k in new[] { "openAiBaseUrl", "openAiModelId", "planModeOpenAiModelId" }) go.Remove(k);
+                foreach (var k in new[] { "openAiBaseUrl", "actModeOpenAiModelId", "planModeOpenAiModelId" }) go.Remove(k);
                 go["actModeApiProvider"] = "cline"; go["planModeApiProvider"] = "cline";
                 WriteJson(gp, go, s);
                 var so = ReadJson(sp);
@@ -1007,7 +1007,7 @@ public static class Tools
                 var envPath = Path.Combine(e.Home, ".hermes", ".env");
                 var doc = ReadText(cfgPath);
                 // Preserve original model block as comments (restored on reset)
-                var existing = Regex.Match(doc, @"^model:.*\n?((?:[ \t]+.*\n?)*)", RegexOptions.Multiline);
+                var existing = Regex.Match(doc, @"^model:.*\n?((?:[ \t]*\n|[ \t]+.*\n?)*)", RegexOptions.Multiline);
                 var cut = YamlRemoveTop(doc, "model");
                 if (existing.Success && !existing.Value.Contains(P) && !doc.Contains("# eltetra-prev| "))
                     cut = cut.TrimEnd('\n') + "\n" + string.Join("\n", SplitLines(existing.Value).Select(l => "# eltetra-prev| " + l)) + "\n";
@@ -1105,7 +1105,7 @@ public static class Tools
                 string provider = S(o, "actModeApiProvider");
                 // A built-in provider has no custom URL to read.
                 if (provider != "openai") return provider == null ? null : new ToolCurrent { Model = provider };
-                return Cur(S(o, "openAiBaseUrl"), S(ReadJson(Path.Combine(e.Home, ".cline", "data", "secrets.json")), "openAiApiKey"), S(o, "openAiModelId"));
+                return Cur(S(o, "openAiBaseUrl"), S(ReadJson(Path.Combine(e.Home, ".cline", "data", "secrets.json")), "openAiApiKey"), S(o, "actModeOpenAiModelId"));
             },
             ["kilo"] = e =>
             {
@@ -1165,7 +1165,7 @@ public static class Tools
             {
                 var doc = ReadText(Path.Combine(e.Home, ".hermes", "config.yaml"));
                 // Only the model block counts as configuration.
-                var blk = Regex.Match(doc, @"^model:\n((?:[ \t]+.*\n?)*)", RegexOptions.Multiline);
+                var blk = Regex.Match(doc, @"^model:\n((?:[ \t]*\n|[ \t]+.*\n?)*)", RegexOptions.Multiline);
                 if (!blk.Success) return null;
                 string sub(string k) { var m = Regex.Match(blk.Groups[1].Value, @"^\s+" + k + @":\s*""?([^""\n]*)""?", RegexOptions.Multiline); return m.Success ? m.Groups[1].Value.Trim() : null; }
                 return Cur(sub("base_url") ?? sub("provider"), sub("api_key"), sub("default"));

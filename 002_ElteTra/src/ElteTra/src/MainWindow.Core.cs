@@ -50,6 +50,7 @@ public partial class MainWindow : ShadUI.Window
 
         CheckButton.Click += async (_, _) => await DoCheck(true);
         KeyBox.TextChanged += (_, _) => OnKeyChanged();
+        ModelBox.SelectionChanged += (_, _) => { if (current != null) ShowDetail(current); };
         ConfigureAllButton.Click += async (_, _) => await ConfigureAll();
         BackButton.Click += (_, _) => CloseDetail();
         ToolApplyButton.Click += async (_, _) => await ApplyTool(current!.Def, true);
