@@ -30,6 +30,7 @@ public sealed class MainWindowTests : IDisposable
     private const string Key = "sk-window-test-0123456789";
     private readonly string dir = Directory.CreateTempSubdirectory("window-tests-").FullName;
     private readonly string? oldHome = Environment.GetEnvironmentVariable("HOME");
+    private readonly string? oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
     private readonly GatewayServer server;
 
     public MainWindowTests()
@@ -40,6 +41,7 @@ public sealed class MainWindowTests : IDisposable
         server = new GatewayServer(keys);
         Environment.SetEnvironmentVariable("CREDITPORTAL_GATEWAY", server.Start());
         Environment.SetEnvironmentVariable("HOME", Directory.CreateDirectory(Path.Combine(dir, "home")).FullName);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
         Strings.Lang = "en";
     }
 
@@ -48,6 +50,7 @@ public sealed class MainWindowTests : IDisposable
         server.Dispose();
         Environment.SetEnvironmentVariable("CREDITPORTAL_GATEWAY", null);
         Environment.SetEnvironmentVariable("HOME", oldHome);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
         Strings.Lang = "en";
         Directory.Delete(dir, true);
     }

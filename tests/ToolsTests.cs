@@ -130,6 +130,8 @@ public sealed class ToolsTests
         Assert.StartsWith(KeyTool.Gateway, cur.BaseUrl);
         Assert.Equal(KeyShownAs.GetValueOrDefault(id, Key), cur.Key);
         if (!ModelNotKept.Contains(id)) Assert.Equal(Model, cur.Model);
+        // OpenCode reads its config from the XDG config folder.
+        if (id == "opencode") Assert.StartsWith(h.Env.XdgConfig!, written[0]);
         // Cline reads the model of each mode under its own name.
         if (id == "cline")
             Assert.Equal(Model, JsonDocument.Parse(File.ReadAllText(written[0])).RootElement.GetProperty("actModeOpenAiModelId").GetString());

@@ -598,11 +598,11 @@ public static class Tools
         {
             Id = "opencode", Name = "OpenCode", Icon = "opencode",
             Commands = ["opencode"], Npm = "opencode-ai",
-            Files = e => [Path.Combine(e.Home, ".config", "opencode", "opencode.json")],
-            Configured = e => Get(ReadJson(Path.Combine(e.Home, ".config", "opencode", "opencode.json")), "provider", P) != null,
+            Files = e => [Path.Combine(e.ConfigHome, "opencode", "opencode.json")],
+            Configured = e => Get(ReadJson(Path.Combine(e.ConfigHome, "opencode", "opencode.json")), "provider", P) != null,
             Apply = (e, r) =>
             {
-                var p = Path.Combine(e.Home, ".config", "opencode", "opencode.json");
+                var p = Path.Combine(e.ConfigHome, "opencode", "opencode.json");
                 var o = ReadJson(p) ?? J("$schema", "https://opencode.ai/config.json");
                 var models = new JsonObject();
                 foreach (var m in r.Models) models[m] = J("name", m);
@@ -614,7 +614,7 @@ public static class Tools
             },
             Reset = (e, s) =>
             {
-                var p = Path.Combine(e.Home, ".config", "opencode", "opencode.json");
+                var p = Path.Combine(e.ConfigHome, "opencode", "opencode.json");
                 var o = ReadJson(p);
                 var prov = Get(o, "provider");
                 if (prov == null || !prov.Remove(P)) return false;
@@ -1076,7 +1076,7 @@ public static class Tools
         {
             ["opencode"] = e =>
             {
-                var o = ReadJson(Path.Combine(e.Home, ".config", "opencode", "opencode.json"));
+                var o = ReadJson(Path.Combine(e.ConfigHome, "opencode", "opencode.json"));
                 string model = S(o, "model");
                 if (model == null) return null;
                 int slash = model.IndexOf('/');
