@@ -147,6 +147,10 @@ public partial class MainWindow : ShadUI.Window
     {
         // editing the key invalidates the last verification
         if ((KeyBox.Text ?? "").Trim() == checkedKey) return;
+        ForgetCheck();
+    }
+    private void ForgetCheck()
+    {
         info = null; ModelBox.ItemsSource = null; ModelBox.IsEnabled = false; UpdateBadges();
     }
     private void SetBusy(bool on)
@@ -258,7 +262,7 @@ public partial class MainWindow : ShadUI.Window
             Warning(Strings.T("keyNoSk"));
 
         Step(Strings.T("checking"));
-        info = null; ModelBox.ItemsSource = null; UpdateBadges();   // a failed check leaves nothing verified
+        ForgetCheck();   // a failed check leaves nothing verified
         SetBusy(true);
         try
         {
