@@ -119,10 +119,10 @@ public static class KeyTool
 
         try
         {
-            var r2 = await http.GetAsync(gateway + "/api/usage/token/").ConfigureAwait(false);
-            if (r2.IsSuccessStatusCode)
+            var usageResp = await http.GetAsync(gateway + "/api/usage/token/").ConfigureAwait(false);
+            if (usageResp.IsSuccessStatusCode)
             {
-                var usage = MiniJson.Parse(await r2.Content.ReadAsStringAsync().ConfigureAwait(false)) as JsonObject;
+                var usage = MiniJson.Parse(await usageResp.Content.ReadAsStringAsync().ConfigureAwait(false)) as JsonObject;
                 if (usage?["data"] is JsonObject d)
                 {
                     info.HasUsage = true;

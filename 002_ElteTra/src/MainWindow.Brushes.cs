@@ -37,7 +37,7 @@ namespace ElteTra
         private static readonly IBrush GdFg = new SolidColorBrush(Color.Parse("#3B82F6"));
 
         // 0=绿 1=灰 2=黄 3=红
-        internal static int ec(ToolStatus s) => s switch
+        internal static int Rank(ToolStatus s) => s switch
         {
             ToolStatus.Connected => 0, ToolStatus.Other => 1, ToolStatus.NotConfigured => 1,
             ToolStatus.Guide => 2, _ => 3

@@ -33,7 +33,7 @@ public partial class MainWindow {
 	private void RenderTools() {
 		var sorted = tools.Select(MakeItem).ToList()
 			.Select((x, i) => new { x, i })
-			.OrderBy(a => ec(a.x.Status)).ThenBy(a => a.i).Select(a => a.x);
+			.OrderBy(a => Rank(a.x.Status)).ThenBy(a => a.i).Select(a => a.x);
 		toolItems.Clear();
 		foreach (var x in sorted) toolItems.Add(x);
 		if (current != null) current = toolItems.FirstOrDefault(x => x.Def.Id == current.Def.Id);
@@ -99,18 +99,18 @@ public partial class MainWindow {
 			return;
 		}
 
-		var req = MakeEnv();
+		var env = MakeEnv();
 		DetailSections.Children.Clear();
 		PreviewPanel.Children.Clear();
-		bool cowork = !t.NeedsClaude || info == null || info.HasClaude;
-		DetailNote.Text = !cowork ? Strings.T("needsClaude")
+		bool canApply = !t.NeedsClaude || info == null || info.HasClaude;
+		DetailNote.Text = !canApply ? Strings.T("needsClaude")
 			: item.Status == ToolStatus.NotInstalled ? Strings.T("notInstalledNote")
 			: t.Id == "cowork" ? Strings.T("desktopNote")
 			: Strings.T("toolNote");
-		if (t.Id == "cowork" && Tools.CoworkOldWindowsInstall(req)) DetailNote.Text = Strings.T("desktopOldInstall") + "\n\n" + DetailNote.Text;
+		if (t.Id == "cowork" && Tools.CoworkOldWindowsInstall(env)) DetailNote.Text = Strings.T("desktopOldInstall") + "\n\n" + DetailNote.Text;
 
 		// ---------------- 当前配置（本来就在磁盘上的，读出来就行）
-		var cur = Tools.SafeCurrent(t, req);
+		var cur = Tools.SafeCurrent(t, env);
 		var curBox = new StackPanel { Spacing = 6 };
 		if (cur == null)
 			curBox.Children.Add(new TextBlock { Text = Strings.T("notSet"), Opacity = .6, FontSize = 13 });
@@ -120,7 +120,7 @@ public partial class MainWindow {
 			if (cur.Model != null) curBox.Children.Add(InfoRow(Strings.T("model"), cur.Model, false));
 			foreach (var kv in cur.Extra) curBox.Children.Add(InfoRow(kv.Key[..1] + kv.Key[1..].ToLowerInvariant(), kv.Value, false));
 		}
-		foreach (var f in t.Files(req))
+		foreach (var f in t.Files(env))
 			curBox.Children.Add(new SelectableTextBlock { Text = f, Opacity = .5, FontSize = 11, TextWrapping = TextWrapping.Wrap });
 		DetailSections.Children.Add(Section(Strings.T("current"), curBox));
 
@@ -144,7 +144,7 @@ public partial class MainWindow {
 		}
 		DetailSections.Children.Add(Section(Strings.T("willWrite"), wantBox));
 
-		ToolApplyButton.IsEnabled = cowork && !busy;
+		ToolApplyButton.IsEnabled = canApply && !busy;
 		ToolResetButton.IsVisible = item.Status == ToolStatus.Connected;
 		ToolNpmButton.IsVisible = t.Npm != null;
 		ManualButton.Content = (showManual ? "▾ " : "▸ ") + Strings.T("manualConfig");
@@ -153,7 +153,7 @@ public partial class MainWindow {
 
 		if (PreviewPanel.IsVisible) {
 			List<KeyValuePair<string, string>> preview;
-			try { preview = Tools.Preview(t, req, MakeRequest(t)); } catch (Exception e) { preview = new() { new(Strings.T("error", e.Message), "") }; }
+			try { preview = Tools.Preview(t, env, MakeRequest(t)); } catch (Exception e) { preview = new() { new(Strings.T("error", e.Message), "") }; }
 			foreach (var kv in preview) PreviewPanel.Children.Add(CodeBox(kv.Key, kv.Value));
 			if (t.Id == "codex")
 				PreviewPanel.Children.Add(CodeBox(Strings.T("keyEnvVar", "CREDITPORTAL_API_KEY"),

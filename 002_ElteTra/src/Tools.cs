@@ -14,7 +14,7 @@ namespace ElteTra;
 // parse failure as "no signal", so a broken file never breaks the page.
 public static class Tools
 {
-    public const string P = "eltetra";
+    public const string Marker = "eltetra";
 
     // ---------------- status ----------------
 
@@ -86,7 +86,7 @@ public static class Tools
 
     // Config was written by us: our marker appears in the URL.
     static bool Ours(string url) => url != null
-        && url.IndexOf(P, StringComparison.OrdinalIgnoreCase) >= 0;
+        && url.IndexOf(Marker, StringComparison.OrdinalIgnoreCase) >= 0;
 
     // ---------------- text helpers ----------------
 
@@ -599,16 +599,16 @@ public static class Tools
             Id = "opencode", Name = "OpenCode", Icon = "opencode",
             Commands = ["opencode"], Npm = "opencode-ai",
             Files = e => [Path.Combine(e.ConfigHome, "opencode", "opencode.json")],
-            Configured = e => Get(ReadJson(Path.Combine(e.ConfigHome, "opencode", "opencode.json")), "provider", P) != null,
+            Configured = e => Get(ReadJson(Path.Combine(e.ConfigHome, "opencode", "opencode.json")), "provider", Marker) != null,
             Apply = (e, r) =>
             {
                 var p = Path.Combine(e.ConfigHome, "opencode", "opencode.json");
                 var o = ReadJson(p) ?? J("$schema", "https://opencode.ai/config.json");
                 var models = new JsonObject();
                 foreach (var m in r.Models) models[m] = J("name", m);
-                Obj(o, "provider")[P] = J("npm", "@ai-sdk/openai-compatible", "name", "Credit Portal",
+                Obj(o, "provider")[Marker] = J("npm", "@ai-sdk/openai-compatible", "name", "Credit Portal",
                     "options", J("baseURL", r.OpenAiBase, "apiKey", r.Key), "models", models);
-                o["model"] = P + "/" + r.Model;
+                o["model"] = Marker + "/" + r.Model;
                 WriteJson(p, o, r.Stamp);
                 return [p];
             },
@@ -617,9 +617,9 @@ public static class Tools
                 var p = Path.Combine(e.ConfigHome, "opencode", "opencode.json");
                 var o = ReadJson(p);
                 var prov = Get(o, "provider");
-                if (prov == null || !prov.Remove(P)) return false;
+                if (prov == null || !prov.Remove(Marker)) return false;
                 if (prov.Count == 0) o.Remove("provider");
-                if (((o["model"] as string) ?? "").StartsWith(P + "/", StringComparison.Ordinal)) o.Remove("model");
+                if (((o["model"] as string) ?? "").StartsWith(Marker + "/", StringComparison.Ordinal)) o.Remove("model");
                 WriteJson(p, o, s);
                 return true;
             },
@@ -678,19 +678,19 @@ public static class Tools
             Id = "openclaw", Name = "Open Claw", Icon = "openclaw",
             Commands = ["openclaw"],
             Files = e => [Path.Combine(e.Home, ".openclaw", "openclaw.json")],
-            Configured = e => Get(ReadJson(Path.Combine(e.Home, ".openclaw", "openclaw.json")), "models", "providers", P) != null,
+            Configured = e => Get(ReadJson(Path.Combine(e.Home, ".openclaw", "openclaw.json")), "models", "providers", Marker) != null,
             Apply = (e, r) =>
             {
                 var p = Path.Combine(e.Home, ".openclaw", "openclaw.json");
                 var o = ReadJson(p) ?? new JsonObject();
-                Obj(Obj(o, "models"), "providers")[P] = J(
+                Obj(Obj(o, "models"), "providers")[Marker] = J(
                     "baseUrl", r.OpenAiBase, "apiKey", r.Key, "api", "openai-completions",
                     "models", r.Models.Select<string, object>(m => J("id", m, "name", m)).ToList());
                 var defaults = Obj(Obj(o, "agents"), "defaults");
-                Obj(defaults, "model")["primary"] = P + "/" + r.Model;
+                Obj(defaults, "model")["primary"] = Marker + "/" + r.Model;
                 var map = Obj(defaults, "models");
-                foreach (var k in map.Keys.ToList()) if (k.StartsWith(P + "/", StringComparison.Ordinal)) map.Remove(k);
-                foreach (var m in r.Models) map[P + "/" + m] = new JsonObject();
+                foreach (var k in map.Keys.ToList()) if (k.StartsWith(Marker + "/", StringComparison.Ordinal)) map.Remove(k);
+                foreach (var m in r.Models) map[Marker + "/" + m] = new JsonObject();
                 WriteJson(p, o, r.Stamp);
                 return [p];
             },
@@ -699,12 +699,12 @@ public static class Tools
                 var p = Path.Combine(e.Home, ".openclaw", "openclaw.json");
                 var o = ReadJson(p);
                 var provs = Get(o, "models", "providers");
-                if (provs == null || !provs.Remove(P)) return false;
+                if (provs == null || !provs.Remove(Marker)) return false;
                 var defaults = Get(o, "agents", "defaults");
                 var map = Get(defaults, "models");
-                if (map != null) foreach (var k in map.Keys.ToList()) if (k.StartsWith(P + "/", StringComparison.Ordinal)) map.Remove(k);
+                if (map != null) foreach (var k in map.Keys.ToList()) if (k.StartsWith(Marker + "/", StringComparison.Ordinal)) map.Remove(k);
                 var model = Get(defaults, "model");
-                if (model != null && ((model["primary"] as string) ?? "").StartsWith(P + "/", StringComparison.Ordinal)) model.Remove("primary");
+                if (model != null && ((model["primary"] as string) ?? "").StartsWith(Marker + "/", StringComparison.Ordinal)) model.Remove("primary");
                 WriteJson(p, o, s);
                 return true;
             },
@@ -812,12 +812,12 @@ public static class Tools
             Id = "crush", Name = "Crush", Icon = "crush",
             Commands = ["crush"],
             Files = e => [Path.Combine(e.ConfigHome, "crush", "crush.json")],
-            Configured = e => Get(ReadJson(Path.Combine(e.ConfigHome, "crush", "crush.json")), "providers", P) != null,
+            Configured = e => Get(ReadJson(Path.Combine(e.ConfigHome, "crush", "crush.json")), "providers", Marker) != null,
             Apply = (e, r) =>
             {
                 var p = Path.Combine(e.ConfigHome, "crush", "crush.json");
                 var o = ReadJson(p) ?? new JsonObject();
-                Obj(o, "providers")[P] = J("type", "openai-compat", "base_url", r.OpenAiBase, "api_key", r.Key,
+                Obj(o, "providers")[Marker] = J("type", "openai-compat", "base_url", r.OpenAiBase, "api_key", r.Key,
                     "models", r.Models.Select<string, object>(m => J("id", m, "name", m, "context_window", N(128000L))).ToList());
                 WriteJson(p, o, r.Stamp);
                 return [p];
@@ -831,12 +831,12 @@ public static class Tools
             Id = "pi", Name = "Pi (pi-coding-agent)", Icon = "pi",
             Commands = ["pi"],
             Files = e => [Path.Combine(e.Home, ".pi", "agent", "models.json")],
-            Configured = e => Get(ReadJson(Path.Combine(e.Home, ".pi", "agent", "models.json")), "providers", P) != null,
+            Configured = e => Get(ReadJson(Path.Combine(e.Home, ".pi", "agent", "models.json")), "providers", Marker) != null,
             Apply = (e, r) =>
             {
                 var p = Path.Combine(e.Home, ".pi", "agent", "models.json");
                 var o = ReadJson(p) ?? new JsonObject();
-                Obj(o, "providers")[P] = J("baseUrl", r.OpenAiBase, "apiKey", r.Key, "api", "openai-completions",
+                Obj(o, "providers")[Marker] = J("baseUrl", r.OpenAiBase, "apiKey", r.Key, "api", "openai-completions",
                     "models", r.Models.Select<string, object>(m => J("id", m, "name", m, "contextWindow", N(128000L), "maxTokens", N(16384L))).ToList());
                 WriteJson(p, o, r.Stamp);
                 return [p];
@@ -850,13 +850,13 @@ public static class Tools
             Id = "smelt", Name = "Smelt", Icon = "smelt",
             Commands = ["smelt"],
             Files = e => [Path.Combine(e.Home, ".smelt", "config.json")],
-            Configured = e => ReadJson(Path.Combine(e.Home, ".smelt", "config.json"))?["_managedBy"] as string == P,
+            Configured = e => ReadJson(Path.Combine(e.Home, ".smelt", "config.json"))?["_managedBy"] as string == Marker,
             Apply = (e, r) =>
             {
                 var p = Path.Combine(e.Home, ".smelt", "config.json");
                 var o = ReadJson(p) ?? new JsonObject();
                 o["baseUrl"] = r.OpenAiBase; o["apiKey"] = r.Key; o["model"] = r.Model;
-                o["_managedBy"] = P;
+                o["_managedBy"] = Marker;
                 WriteJson(p, o, r.Stamp);
                 return [p];
             },
@@ -864,7 +864,7 @@ public static class Tools
             {
                 var p = Path.Combine(e.Home, ".smelt", "config.json");
                 var o = ReadJson(p);
-                if (o == null || o["_managedBy"] as string != P) return false;
+                if (o == null || o["_managedBy"] as string != Marker) return false;
                 foreach (var k in new[] { "baseUrl", "apiKey", "model", "_managedBy" }) o.Remove(k);
                 WriteJson(p, o, s);
                 return true;
@@ -944,9 +944,9 @@ public static class Tools
                 string prevDefault = TomlGetIn(txt, "models", "default");
                 bool hasMarker = Regex.IsMatch(txt, @"^# eltetra-prev-default", RegexOptions.Multiline);
                 txt = TomlRemoveTable(txt, "model.eltetra");
-                if (!hasMarker && prevDefault != null && prevDefault != P)
+                if (!hasMarker && prevDefault != null && prevDefault != Marker)
                     txt = "# eltetra-prev-default = " + TomlStr(prevDefault) + "\n" + txt; // restored on reset
-                txt = TomlSetIn(txt, "models", "default", TomlStr(P));
+                txt = TomlSetIn(txt, "models", "default", TomlStr(Marker));
                 txt = TomlAppend(txt, "[model.eltetra]\nmodel = " + TomlStr(r.Model) + "\nbase_url = " + TomlStr(r.OpenAiBase)
                     + "\nname = \"Credit Portal\"\ndescription = \"Credit Portal gateway\"\napi_backend = \"chat_completions\"\napi_key = " + TomlStr(r.Key) + "\ncontext_window = 200000");
                 WriteText(path, txt, r.Stamp);
@@ -1009,7 +1009,7 @@ public static class Tools
                 // Preserve original model block as comments (restored on reset)
                 var existing = Regex.Match(doc, @"^model:.*\n?((?:[ \t]*\n|[ \t]+.*\n?)*)", RegexOptions.Multiline);
                 var cut = YamlRemoveTop(doc, "model");
-                if (existing.Success && !existing.Value.Contains(P) && !doc.Contains("# eltetra-prev| "))
+                if (existing.Success && !existing.Value.Contains(Marker) && !doc.Contains("# eltetra-prev| "))
                     cut = cut.TrimEnd('\n') + "\n" + string.Join("\n", SplitLines(existing.Value).Select(l => "# eltetra-prev| " + l)) + "\n";
                 cut = "model:\n  default: " + Yq(r.Model) + "\n  provider: \"custom\"\n  base_url: " + Yq(r.OpenAiBase) + "\n  api_key: ${OPENAI_API_KEY}\n" + cut;
                 WriteText(cfgPath, JoinLines(SplitLines(cut)), r.Stamp);
@@ -1052,7 +1052,7 @@ public static class Tools
             Apply = (e, r) =>
             {
                 var path = Path.Combine(e.Home, ".omp", "agent", "models.yml");
-                var doc = YamlRemoveChild(ReadText(path), "providers", P);
+                var doc = YamlRemoveChild(ReadText(path), "providers", Marker);
                 doc = YamlInsertChild(doc, "providers",
                     "  eltetra:\n    baseUrl: " + r.OpenAiBase + "\n    apiKey: " + r.Key
                     + "\n    api: openai-completions\n    authHeader: true\n    disableStrictTools: true\n    discovery:\n      type: proxy\n");
@@ -1064,7 +1064,7 @@ public static class Tools
                 var path = Path.Combine(e.Home, ".omp", "agent", "models.yml");
                 var doc = ReadText(path);
                 if (!Regex.IsMatch(doc, @"^  eltetra:", RegexOptions.Multiline)) return false;
-                doc = YamlRemoveChild(doc, "providers", P);
+                doc = YamlRemoveChild(doc, "providers", Marker);
                 if (Regex.IsMatch(doc.Trim(), @"^providers:\s*$")) doc = "";
                 WriteText(path, doc, s);
                 return true;
@@ -1122,14 +1122,14 @@ public static class Tools
             ["crush"] = e =>
             {
                 var provs = Get(ReadJson(Path.Combine(e.ConfigHome, "crush", "crush.json")), "providers");
-                var prov = provs == null ? null : (Get(provs, P) ?? provs.Keys.Select(k => provs[k] as JsonObject).FirstOrDefault(x => x != null && S(x, "base_url") != null));
+                var prov = provs == null ? null : (Get(provs, Marker) ?? provs.Keys.Select(k => provs[k] as JsonObject).FirstOrDefault(x => x != null && S(x, "base_url") != null));
                 var models = prov == null ? null : prov["models"] as List<object>;
                 return prov == null ? null : Cur(S(prov, "base_url"), S(prov, "api_key"), models is { Count: > 0 } ? S(models[0] as JsonObject, "id") : null);
             },
             ["pi"] = e =>
             {
                 var provs = Get(ReadJson(Path.Combine(e.Home, ".pi", "agent", "models.json")), "providers");
-                var prov = provs == null ? null : (Get(provs, P) ?? provs.Keys.Select(k => provs[k] as JsonObject).FirstOrDefault(x => x != null && S(x, "baseUrl") != null));
+                var prov = provs == null ? null : (Get(provs, Marker) ?? provs.Keys.Select(k => provs[k] as JsonObject).FirstOrDefault(x => x != null && S(x, "baseUrl") != null));
                 var models = prov == null ? null : prov["models"] as List<object>;
                 return prov == null ? null : Cur(S(prov, "baseUrl"), S(prov, "apiKey"), models is { Count: > 0 } ? S(models[0] as JsonObject, "id") : null);
             },
@@ -1200,7 +1200,7 @@ public static class Tools
     {
         var o = ReadJson(path);
         var section = Get(o, parent);
-        if (section == null || !section.Remove(P)) return false;
+        if (section == null || !section.Remove(Marker)) return false;
         if (section.Count == 0) o.Remove(parent);
         WriteJson(path, o, stamp);
         return true;
