@@ -112,8 +112,8 @@ public static class KeyTool
             foreach (var it in data)
             {
                 var id = (it as JsonObject)?["id"] as string;
-                if (!string.IsNullOrEmpty(id) && !info.Models.Contains(id!))
-                    info.Models.Add(id!);
+                if (!string.IsNullOrEmpty(id) && !info.Models.Contains(id))
+                    info.Models.Add(id);
             }
         }
 
@@ -198,7 +198,7 @@ public static class KeyTool
         env["CLAUDE_CODE_DISABLE_NONESSENTIAL_TRAFFIC"] = "1";
         env.Remove("ANTHROPIC_API_KEY");
         var win = Num(cfg["autoCompactWindow"]);
-        if (!(win >= 100000 && win <= 250000))
+        if (!(win >= 100000 && win <= CompactWindow))
             cfg["autoCompactWindow"] = new JsonNumber(CompactWindow.ToString(CultureInfo.InvariantCulture));
 
         File.WriteAllText(path, MiniJson.Write(cfg) + "\n", Utf8NoBom);

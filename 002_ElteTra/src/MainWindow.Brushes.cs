@@ -1,14 +1,5 @@
 using System;
-using System.Net.Http;
-using System.Runtime.InteropServices;
-using Avalonia;
-using Avalonia.Controls;
-using Avalonia.Input;
-using Avalonia.Layout;
 using Avalonia.Media;
-using Avalonia.Media.Imaging;
-using Avalonia.Threading;
-using ShadUI;
 
 namespace ElteTra
 {

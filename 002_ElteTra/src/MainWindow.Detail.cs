@@ -156,7 +156,7 @@ public partial class MainWindow {
 			try { preview = Tools.Preview(t, env, MakeRequest(t)); } catch (Exception e) { preview = new() { new(Strings.T("error", e.Message), "") }; }
 			foreach (var kv in preview) PreviewPanel.Children.Add(CodeBox(kv.Key, kv.Value));
 			if (t.Id == "codex")
-				PreviewPanel.Children.Add(CodeBox(Strings.T("keyEnvVar", "CREDITPORTAL_API_KEY"),
+				PreviewPanel.Children.Add(CodeBox(Strings.T("keyEnvVar", KeyTool.EnvVar),
 					IsWin ? "setx CREDITPORTAL_API_KEY \"" + checkedKey + "\"" : "echo 'export CREDITPORTAL_API_KEY=\"" + checkedKey + "\"' >> ~/.zshrc"));
 		}
 	}
@@ -245,7 +245,7 @@ public partial class MainWindow {
 		CopyRows.Children.Add(g);
 	}
 
-	private async System.Threading.Tasks.Task Copy(string text) {
+	private async Task Copy(string text) {
 		var c = Clipboard;
 		if (c == null || string.IsNullOrEmpty(text)) return;
 		await c.SetTextAsync(text);
@@ -263,7 +263,7 @@ public partial class MainWindow {
 		return req;
 	}
 
-	private async System.Threading.Tasks.Task<bool> EnsureKey() {
+	private async Task<bool> EnsureKey() {
 		var key = (KeyBox.Text ?? "").Trim();
 		if (info != null && key == checkedKey) return true;
 		return await DoCheck(true);

@@ -12,7 +12,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
-using AvaloniaApp = Avalonia.Application;
 using IoPath = System.IO.Path;
 
 namespace ElteTra;
@@ -60,9 +59,9 @@ public partial class MainWindow : ShadUI.Window
 
         if (ok)
         {
-            ShadUI.ToastBuilderExtensions.ShowSuccess(toasts.CreateToast(Strings.T("toolDone", t.Name))
-                    .WithContent(Strings.T(t.Id == "cowork" ? "desktopNote" : "toolNote"))
-                    .DismissOnClick());
+            toasts.CreateToast(Strings.T("toolDone", t.Name))
+                .WithContent(Strings.T(t.Id == "cowork" ? "desktopNote" : "toolNote"))
+                .DismissOnClick().ShowSuccess();
         }
     }
 
@@ -91,16 +90,16 @@ public partial class MainWindow : ShadUI.Window
         Info(Strings.T("hint2"));
         await RefreshTools();    
 
-        if (n == targets.Count) ShadUI.ToastBuilderExtensions.ShowSuccess(toasts.CreateToast(Strings.T("allDone", n))
-                .WithContent(Strings.T("toolNote"))
-                .DismissOnClick());
+        if (n == targets.Count) toasts.CreateToast(Strings.T("allDone", n))
+            .WithContent(Strings.T("toolNote"))
+            .DismissOnClick().ShowSuccess();
     }
 
     private void AskResetTool(ToolDef? t)
     {
         if (busy) return;
         dialogs.CreateDialog(Strings.T("resetTitle"), Strings.T("resetToolAsk", t.Name))
-            .WithPrimaryButton(Strings.T("remove"), new Action(() => { _ = ResetTool(t); }), DialogButtonStyle.Destructive)
+            .WithPrimaryButton(Strings.T("remove"), () => { _ = ResetTool(t); }, DialogButtonStyle.Destructive)
             .WithCancelButton(Strings.T("cancel"), DialogButtonStyle.Outline)
             .WithMaxWidth(440)
             .Dismissible()
@@ -113,7 +112,7 @@ public partial class MainWindow : ShadUI.Window
         try
         {
             bool done = await Task.Run(() => t.Reset(MakeEnv(), KeyTool.Stamp()));
-            if (t.Id == "codex" && await RemoveEnvKey()) Ok(Strings.T("resetEnv", "CREDITPORTAL_API_KEY"));
+            if (t.Id == "codex" && await RemoveEnvKey()) Ok(Strings.T("resetEnv", KeyTool.EnvVar));
             if (done) Ok(Strings.T("toolRemoved", t.Name)); else Info(Strings.T("toolNothing", t.Name));
         }
         catch (Exception ex) { Error(Strings.T("toolFail", t.Name, ex.Message)); }
@@ -248,9 +247,9 @@ public partial class MainWindow : ShadUI.Window
                     ex.Status == 0 ? Strings.T("unreachable", ex.Message) : ex.Message));
                 if (userAction)
                 {
-                    ShadUI.ToastBuilderExtensions.ShowError(toasts.CreateToast(Strings.T("toastFail"))
-                            .WithContent(Strings.T("redeemFailed", ex.Message))
-                            .DismissOnClick());
+                    toasts.CreateToast(Strings.T("toastFail"))
+                        .WithContent(Strings.T("redeemFailed", ex.Message))
+                        .DismissOnClick().ShowError();
                 }
                 return false;
             }
@@ -272,9 +271,9 @@ public partial class MainWindow : ShadUI.Window
             Ok(Strings.T("keyOk", info.Models.Count));
             if (userAction)
             {
-                ShadUI.ToastBuilderExtensions.ShowSuccess(toasts.CreateToast(Strings.T("toastKeyOk"))
-                        .WithContent(Strings.T("keyOk", info.Models.Count))
-                        .DismissOnClick());
+                toasts.CreateToast(Strings.T("toastKeyOk"))
+                    .WithContent(Strings.T("keyOk", info.Models.Count))
+                    .DismissOnClick().ShowSuccess();
             }
             return true;
         }
@@ -286,9 +285,9 @@ public partial class MainWindow : ShadUI.Window
             Error(msg);
             if (userAction)
             {
-                ShadUI.ToastBuilderExtensions.ShowError(toasts.CreateToast(Strings.T("toastFail"))
-                        .WithContent(msg)
-                        .DismissOnClick());
+                toasts.CreateToast(Strings.T("toastFail"))
+                    .WithContent(msg)
+                    .DismissOnClick().ShowError();
             }
             return false;
         }
@@ -418,7 +417,7 @@ public partial class MainWindow : ShadUI.Window
                 { UseShellExecute = false, WorkingDirectory = home };
                 psi.Environment["PATH"] = CombinedPath();
                 var env = ReadEnvKey();
-                if (!string.IsNullOrEmpty(env)) psi.Environment["CREDITPORTAL_API_KEY"] = env;
+                if (!string.IsNullOrEmpty(env)) psi.Environment[KeyTool.EnvVar] = env;
                 Process.Start(psi);
             }
         }

@@ -484,7 +484,7 @@ public static class Tools
             Reset = (e, s) => KeyTool.ResetClaude(e.Home, s),
             Current = e =>
             {
-                var env = (ReadJson(KeyTool.ClaudeSettingsPath(e.Home)) as JsonObject)?["env"] as JsonObject;
+                var env = ReadJson(KeyTool.ClaudeSettingsPath(e.Home))?["env"] as JsonObject;
                 var c = Cur(S(env, "ANTHROPIC_BASE_URL"), S(env, "ANTHROPIC_AUTH_TOKEN") ?? S(env, "ANTHROPIC_API_KEY"), S(env, "ANTHROPIC_MODEL"));
                 if (c != null) foreach (var t in new[] { "ANTHROPIC_DEFAULT_OPUS_MODEL", "ANTHROPIC_DEFAULT_SONNET_MODEL", "ANTHROPIC_DEFAULT_HAIKU_MODEL" })
                         if (S(env, t) is { } v) c.Extra.Add(new(t.Replace("ANTHROPIC_DEFAULT_", "").Replace("_MODEL", ""), v));
@@ -1085,7 +1085,7 @@ public static class Tools
             },
             ["droid"] = e =>
             {
-                var arr = (ReadJson(Path.Combine(e.Home, ".factory", "settings.json")) as JsonObject)?["customModels"] as List<object>;
+                var arr = ReadJson(Path.Combine(e.Home, ".factory", "settings.json"))?["customModels"] as List<object>;
                 var m = arr == null ? null : arr.OfType<JsonObject>().FirstOrDefault();
                 return m == null ? null : Cur(S(m, "baseUrl"), S(m, "apiKey"), S(m, "model"));
             },

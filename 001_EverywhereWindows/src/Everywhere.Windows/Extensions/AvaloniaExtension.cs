@@ -1,6 +1,5 @@
 using Avalonia.Input;
 using Windows.Win32.UI.Input.KeyboardAndMouse;
-using static Windows.Win32.PInvoke;
 using static Windows.Win32.UI.Input.KeyboardAndMouse.VIRTUAL_KEY;
 
 namespace Everywhere.Windows.Extensions;
