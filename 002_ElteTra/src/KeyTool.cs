@@ -212,7 +212,7 @@ public static class KeyTool
         var cfg = ReadSettings(path, out _);
         var env = cfg?["env"] as JsonObject;
         var bu = env?["ANTHROPIC_BASE_URL"] as string;
-        if (bu is null || bu.IndexOf("eltetra", StringComparison.OrdinalIgnoreCase) < 0)
+        if (bu is null || bu.IndexOf(Tools.Marker, StringComparison.OrdinalIgnoreCase) < 0)
             return false;
         File.Copy(path, path + ".bak." + stamp, true);
         foreach (var k in ClaudeEnvKeys) env!.Remove(k);
@@ -345,7 +345,7 @@ public static class KeyTool
         var cSettings = ReadSettings(ClaudeSettingsPath(home), out _);
         var env = cSettings?["env"] as JsonObject;
         var bu = env?["ANTHROPIC_BASE_URL"] as string;
-        if (bu is not null && bu.IndexOf("eltetra", StringComparison.OrdinalIgnoreCase) >= 0)
+        if (bu is not null && bu.IndexOf(Tools.Marker, StringComparison.OrdinalIgnoreCase) >= 0)
         {
             state.ClaudeConfigured = true;
             state.ClaudeModel = env?["ANTHROPIC_MODEL"] as string;
